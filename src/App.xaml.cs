@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace StopWatch
+{
+    public partial class App : Application
+    {
+    }
+}
