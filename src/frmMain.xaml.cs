@@ -84,8 +84,7 @@ namespace StopWatch
                 // This is the worker's still-running Stopwatch, so the values are read at display
                 // time, not at report time.
                 System.Diagnostics.Stopwatch stopwatch = e.UserState as System.Diagnostics.Stopwatch;
-                // Minutes is the 0-59 component, so 75 elapsed minutes show as 15.
-                txtMinute.Content = stopwatch.Elapsed.Minutes.ToString();
+                txtMinute.Content = ((int)stopwatch.Elapsed.TotalMinutes).ToString();
                 txtSecond.Content = stopwatch.Elapsed.Seconds.ToString();
                 txtMiliSecond.Content = stopwatch.Elapsed.Milliseconds.ToString();
             }
