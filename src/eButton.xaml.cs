@@ -33,7 +33,7 @@ namespace StopWatch
             RaiseClickEvent();
         }
 
-        object _eButton;
+        object _button;
 
         string _text;
         public string Text
@@ -55,10 +55,10 @@ namespace StopWatch
         {
             base.OnApplyTemplate();
 
-            _eButton = this.Content;
+            _button = this.Content;
 
-            if (_eButton != null && _eButton is Button)
-                ((Button)_eButton).Content = Text;
+            if (_button != null && _button is Button)
+                ((Button)_button).Content = Text;
         }
 
     }
